@@ -1,0 +1,5 @@
+public enum LEVEL_TYPE
+{
+	NORMAL,
+	BOSS_FIGHT
+}

@@ -1,0 +1,5 @@
+public enum SFX
+{
+	UI_BUTTON_CLICK,
+	UI_UPGRADE
+}

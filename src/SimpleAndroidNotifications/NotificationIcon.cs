@@ -1,0 +1,7 @@
+namespace SimpleAndroidNotifications
+{
+    public enum NotificationIcon
+    {
+        Bell
+    }
+}

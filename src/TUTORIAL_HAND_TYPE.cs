@@ -1,0 +1,7 @@
+public enum TUTORIAL_HAND_TYPE
+{
+	DEFAULT,
+	LEFT,
+	RIGHT,
+	ATTACK
+}
