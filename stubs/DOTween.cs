@@ -27,7 +27,7 @@ namespace DG.Tweening
 		private Vector3 m_start, m_end;
 		private float m_elapsed, m_overshoot = 1.70158f;
 		private int m_loops = 1;
-		private bool m_started, m_relative, m_yoyo, m_killed;
+		private bool m_started, m_relative, m_yoyo;
 		private Ease m_ease = Ease.OutQuad;
 
 		internal Tweener(Func<Vector3> getter, Action<Vector3> setter, Vector3 end, float duration)
@@ -45,13 +45,9 @@ namespace DG.Tweening
 		/// <summary>Time scale is always 1 here, so scaled and unscaled tweens run alike.</summary>
 		public Tweener SetUpdate(bool isIndependentUpdate) => this;
 
-		public bool IsPlaying() => !m_killed;
+		public bool IsPlaying() => s_tweens.Contains(this);
 
-		public void Kill()
-		{
-			m_killed = true;
-			s_tweens.Remove(this);
-		}
+		public void Kill() => s_tweens.Remove(this);
 
 		internal static void StepAll(float seconds)
 		{
