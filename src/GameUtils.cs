@@ -13,14 +13,13 @@ public static class GameUtils
 	}
 
 	/// <summary>
-	/// After Abs, only 180 to 269 folds to 360 minus the value. So 200 gives 160, while 300 stays
-	/// 300.
+	/// After Abs, 180 to 359 folds to 360 minus the value. So 200 gives 160, and 300 gives 60.
 	/// </summary>
 	public static float CalculateHalfCircleUnit(float rotation)
 	{
 		rotation = Mathf.Abs(rotation);
 
-		if(rotation >= 180 && rotation < 270)
+		if(rotation >= 180 && rotation < 360)
 		{
 			return 360 - rotation;
 		}

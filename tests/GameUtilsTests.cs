@@ -13,7 +13,7 @@ public class GameUtilsTests
 		Assert.Equal(0, placed.position.y, 4);
 		Assert.Equal(90, placed.localEulerAngles.z, 3);
 		Assert.Equal(160, GameUtils.CalculateHalfCircleUnit(200));
-		Assert.Equal(300, GameUtils.CalculateHalfCircleUnit(300));
+		Assert.Equal(60, GameUtils.CalculateHalfCircleUnit(300));
 		Assert.Equal(160, GameUtils.CalculateHalfCircleUnit(-200));
 		Assert.Equal(37, GameUtils.GetRotationDegreeByDirection(GameUtils.CalculateHeading(37)), 3);
 	}
