@@ -37,7 +37,7 @@ public class StoryMapUI : UIBase
 			{
 				int prevIndex = i - 1;
 
-				GameObject link = Instantiate(m_levelLinkPrefab, m_levelButtonRoot) as GameObject;
+				GameObject link = Instantiate(m_levelLinkPrefab, m_levelButtonRoot);
 				m_linkSprites[prevIndex] = link.GetComponent<tk2dSlicedSprite>();
 				// The link is anchored on the previous button, rotated toward the next one and
 				// stretched to their distance. For example, buttons at (0,0) and (30,40) give
