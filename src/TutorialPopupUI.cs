@@ -41,7 +41,7 @@ public class TutorialPopupUI : MonoBehaviour
 
 				Vector3 targetPos = m_targetTrans.position;
 				pos.x = targetPos.x + m_handOffset.x;
-				pos.y = m_targetTrans.position.y + m_handOffset.y;
+				pos.y = targetPos.y + m_handOffset.y;
 
 				m_handTrans.position = pos;
 			}
